@@ -3,6 +3,14 @@ using UnityEngine;
 [System.Serializable]
 public partial class AutoDoor : MonoBehaviour
 {
+    public GameObject Player;
+
+    void Start()
+    {
+        // Doors are instantiated from a prefab, which can't hold the scene's player.
+        Player = GameObject.Find("Player");
+    }
+
     void OnTriggerEnter(Collider other)
     {
         if(other.gameObject==Player)
