@@ -92,7 +92,7 @@ namespace UnityEngine
 
 		static IEnumerable<MonoBehaviour> Behaviours()
 		{
-			return Scene.ToList().Where(go => !go.Destroyed).SelectMany(go => go.Components.OfType<MonoBehaviour>().ToList());
+			return Scene.ToList().SelectMany(go => go.Components.OfType<MonoBehaviour>().ToList());
 		}
 
 		static void SendAll(string message)

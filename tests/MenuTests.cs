@@ -50,16 +50,21 @@ public class MenuTests : GameTest
 		Assert.Contains(GUI.Calls, call => call.Style == "ShopGUI");
 	}
 
+	static void OpenShop()
+	{
+		Engine.Load("Menu");
+		Run(1);
+		Click("ShopGUI");
+		Run(1);
+	}
+
 	[Fact]
 	public void ShopSellsAndBuysAndSavesEachChange()
 	{
 		PlayerPrefs.SetInt("Case", 490);
 		PlayerPrefs.SetInt("MultiCase", 11);
 		PlayerPrefs.SetInt("SpeedCase", 101);
-		Engine.Load("Menu");
-		Run(1);
-		Click("ShopGUI");
-		Run(1);
+		OpenShop();
 		Click("MultiSellGUI");
 		Click("SpeedSellGUI");
 		Assert.Equal(540, PlayerPrefs.GetInt("Case", 0));
@@ -79,10 +84,7 @@ public class MenuTests : GameTest
 		PlayerPrefs.SetInt("Case", 499);
 		PlayerPrefs.SetInt("MultiCase", 10000);
 		PlayerPrefs.SetInt("MultiGlobal", 100);
-		Engine.Load("Menu");
-		Run(1);
-		Click("ShopGUI");
-		Run(1);
+		OpenShop();
 		Click("SpeedSellGUI");
 		Click("HeartGUI");
 		Click("MultiGUI");
