@@ -60,11 +60,11 @@ public class RunTests : GameTest
 		Moves(() => Swipe(-200f, 0f), () => Swipe(200f, 0f), () => Swipe(0f, 200f), () => Swipe(0f, -200f));
 	}
 
-	static Touch[] Swipe(float x, float y)
+	static void Swipe(float x, float y)
 	{
 		Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = new Vector2(640f, 360f) } };
 		Run(1);
-		return Input.touches = new[] { new Touch { phase = TouchPhase.Ended, position = new Vector2(640f + x, 360f + y) } };
+		Input.touches = new[] { new Touch { phase = TouchPhase.Ended, position = new Vector2(640f + x, 360f + y) } };
 	}
 
 	/// <summary>
