@@ -282,7 +282,7 @@ public class GamePlayGUI : MonoBehaviour
         //6 Окно Кнопка Рестарт 
        
         if(GUI.Button(new Rect(Screen.width/2+SizeButtonX*0.05f,Screen.height/2+SizeButtonY*1.05f,SizeButtonX,SizeButtonY),
-		Localization.ConnectText,RestartGUI))
+		Localization.RestartText,RestartGUI))
 		{
 			Application.LoadLevel("Game1");
 			audio.PlayOneShot(Button);
