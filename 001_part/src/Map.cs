@@ -69,7 +69,7 @@ public class Map : MonoBehaviour
 		{
 			UnityEngine.Object.Destroy(this.LastLocation[i].gameObject);
 		}
-		for (int j = 0; j < this.CaseMind.Length; j++)
+		for (int j = 0; j < this.OldCaseMind.Length; j++)
 		{
 			// The first and last pieces get no crate, so those entries are null.
 			if (this.OldCaseMind[j] != null)
