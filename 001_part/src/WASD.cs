@@ -63,7 +63,8 @@ public class WASD : MonoBehaviour {
 		    inputy = Input.GetAxisRaw("Vertical");//Получаем данные нажатия клавиш клавиатуры W/S
 			
 		    // GetAxisRaw gives whole -1, 0 or 1 for keys; an axis held for several frames repeats
-		    // the move every frame, but lane moves are no-ops while Position already matches.
+		    // the move every frame, but lane moves are no-ops while Position already matches, and a
+		    // jump while one is under way.
 		    if(inputx == 1) //Дижение вправо
 		    {
 		        PlayerScript.MoveRight();
@@ -216,9 +217,13 @@ public class WASD : MonoBehaviour {
 	
 	public void MoveJump() //Прыгаем
 	{
-	    Jump = true;//Статус прыжка
-	    animation.CrossFade("falling");//Анимация
-	    audio.PlayOneShot(JumpClip); //Звук
+	    // Does nothing mid-jump, so a held key jumps once until the player lands.
+	    if(Jump == false)
+	    {
+	        Jump = true;//Статус прыжка
+	        animation.CrossFade("falling");//Анимация
+	        audio.PlayOneShot(JumpClip); //Звук
+	    }
 	}
 	
 	public void MoveStart()
