@@ -1,7 +1,6 @@
 using UnityEngine;
 
-[System.Serializable]
-public partial class AutoDoor : MonoBehaviour
+public class AutoDoor : MonoBehaviour
 {
     public GameObject Player;
 

@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using UnityEngine;
 
@@ -67,14 +66,14 @@ public class Map : MonoBehaviour
 	{
 		for (int i = 0; i < this.LastLocation.Length; i++)
 		{
-			UnityEngine.Object.Destroy(this.LastLocation[i].gameObject);
+			Destroy(this.LastLocation[i].gameObject);
 		}
 		for (int j = 0; j < this.OldCaseMind.Length; j++)
 		{
 			// The first and last pieces get no crate, so those entries are null.
 			if (this.OldCaseMind[j] != null)
 			{
-				UnityEngine.Object.Destroy(this.OldCaseMind[j].gameObject);
+				Destroy(this.OldCaseMind[j].gameObject);
 			}
 		}
 	}
@@ -93,16 +92,16 @@ public class Map : MonoBehaviour
 			// both.
 			if (i == 0 || i == Size - 1)
 			{
-				this.NewLocation[i] = (Transform)UnityEngine.Object.Instantiate(this.Element[0], new Vector3(0f, 0f, (float)(this.LastLocPosition * 10)), this.Element[0].rotation);
+				this.NewLocation[i] = (Transform)Instantiate(this.Element[0], new Vector3(0f, 0f, this.LastLocPosition * 10), this.Element[0].rotation);
 			}
 			else
 			{
 				// The int Range excludes its maximum, so any index, 0 included, can come up.
-				int elementIndex = UnityEngine.Random.Range(0, this.ElementSize);
-				this.NewLocation[i] = (Transform)UnityEngine.Object.Instantiate(this.Element[elementIndex], new Vector3(0f, 0f, (float)(this.LastLocPosition * 10)), this.Element[elementIndex].rotation);
+				int elementIndex = Random.Range(0, this.ElementSize);
+				this.NewLocation[i] = (Transform)Instantiate(this.Element[elementIndex], new Vector3(0f, 0f, this.LastLocPosition * 10), this.Element[elementIndex].rotation);
 				Transform casePrefab;
 				// Odds are 1/40 speed crate, 1/40 multiplier crate and 38/40 plain crate.
-				switch (UnityEngine.Random.Range(0, 40))
+				switch (Random.Range(0, 40))
 				{
 				case 0:
 					casePrefab = this.SpeedCase;
@@ -114,22 +113,22 @@ public class Map : MonoBehaviour
 					casePrefab = this.Case;
 					break;
 				}
-				int side = UnityEngine.Random.Range(0, 2);
+				int side = Random.Range(0, 2);
 				if (side == 0)
 				{
 					// Crates sit 3 units into the piece, on the left or right at x ±0.8.
-					this.CaseMind[i] = (Transform)UnityEngine.Object.Instantiate(casePrefab, new Vector3(-0.8f, 1f, (float)(this.LastLocPosition * 10 + 3)), this.Case.rotation);
+					this.CaseMind[i] = (Transform)Instantiate(casePrefab, new Vector3(-0.8f, 1f, this.LastLocPosition * 10 + 3), this.Case.rotation);
 				}
 				if (side == 1)
 				{
-					this.CaseMind[i] = (Transform)UnityEngine.Object.Instantiate(casePrefab, new Vector3(0.8f, 1f, (float)(this.LastLocPosition * 10 + 3)), this.Case.rotation);
+					this.CaseMind[i] = (Transform)Instantiate(casePrefab, new Vector3(0.8f, 1f, this.LastLocPosition * 10 + 3), this.Case.rotation);
 				}
 			}
 			// The counter carries over between batches, so each batch continues past the last one.
 			// Starting at 0 with Size 2, pieces land at z 0 and 10 and the door at 20.
 			this.LastLocPosition++;
 		}
-		this.NewLocation[Size] = (Transform)UnityEngine.Object.Instantiate(this.Door, new Vector3(0f, -0.01f, (float)(this.LastLocPosition * 10)), this.Door.rotation);
+		this.NewLocation[Size] = (Transform)Instantiate(this.Door, new Vector3(0f, -0.01f, this.LastLocPosition * 10), this.Door.rotation);
 		this.IsCreateEnabled = false;
 	}
 }
