@@ -31,9 +31,9 @@ public class Map : MonoBehaviour
 
 	private Transform[] NewLocation;
 
-	private Transform[] CaseMind;
+	private Transform[] NewCases;
 
-	private Transform[] OldCaseMind;
+	private Transform[] OldCases;
 
 	public bool IsCreateEnabled;
 
@@ -68,12 +68,12 @@ public class Map : MonoBehaviour
 		{
 			Destroy(this.LastLocation[i].gameObject);
 		}
-		for (int j = 0; j < this.OldCaseMind.Length; j++)
+		for (int j = 0; j < this.OldCases.Length; j++)
 		{
 			// The first and last pieces get no crate, so those entries are null.
-			if (this.OldCaseMind[j] != null)
+			if (this.OldCases[j] != null)
 			{
-				Destroy(this.OldCaseMind[j].gameObject);
+				Destroy(this.OldCases[j].gameObject);
 			}
 		}
 	}
@@ -82,10 +82,10 @@ public class Map : MonoBehaviour
 	{
 		// The current batch becomes the old one before new arrays replace it.
 		this.LastLocation = this.NewLocation;
-		this.OldCaseMind = this.CaseMind;
+		this.OldCases = this.NewCases;
 		// The extra slot at index Size holds the door.
 		this.NewLocation = new Transform[Size + 1];
-		this.CaseMind = new Transform[Size];
+		this.NewCases = new Transform[Size];
 		for (int i = 0; i < Size; i++)
 		{
 			// The end pieces are always Element[0] with no crate. With Size 1 the only piece is
@@ -117,11 +117,11 @@ public class Map : MonoBehaviour
 				if (side == 0)
 				{
 					// Crates sit 3 units into the piece, on the left or right at x ±0.8.
-					this.CaseMind[i] = (Transform)Instantiate(casePrefab, new Vector3(-0.8f, 1f, this.LastLocPosition * 10 + 3), this.Case.rotation);
+					this.NewCases[i] = (Transform)Instantiate(casePrefab, new Vector3(-0.8f, 1f, this.LastLocPosition * 10 + 3), this.Case.rotation);
 				}
 				if (side == 1)
 				{
-					this.CaseMind[i] = (Transform)Instantiate(casePrefab, new Vector3(0.8f, 1f, this.LastLocPosition * 10 + 3), this.Case.rotation);
+					this.NewCases[i] = (Transform)Instantiate(casePrefab, new Vector3(0.8f, 1f, this.LastLocPosition * 10 + 3), this.Case.rotation);
 				}
 			}
 			// The counter carries over between batches, so each batch continues past the last one.
