@@ -62,10 +62,6 @@ public class MainMenuGUI : MonoBehaviour
 		this.Data = GameObject.Find("Prop").GetComponent<Prop>();
 	}
 
-	public MainMenuGUI()
-	{
-	}
-
 	private void OnGUI()
 	{
 		// A Location value not listed here draws nothing and leaves no button to get back.
@@ -90,9 +86,9 @@ public class MainMenuGUI : MonoBehaviour
 	/// </summary>
 	private void CaseAllBar(float x, float y, int Case, int MultiCase, int SpeedCase)
 	{
-		// Integer division comes before the cast. At height 720 a cell is 90 px and each count
+		// The division is an integer one. At height 720 a cell is 90 px and each count
 		// label is 270 px wide.
-		float cellSize = (float)(Screen.height / 8);
+		float cellSize = Screen.height / 8;
 		GUI.skin.label.alignment = TextAnchor.MiddleLeft;
 		GUI.skin.label.fontSize = Screen.height / 13;
 		GUI.Button(new Rect(0f + x, 0f + y, cellSize, cellSize), string.Empty, this.CaseGUI);
@@ -106,46 +102,46 @@ public class MainMenuGUI : MonoBehaviour
 	private void MainMenu()
 	{
 		// Settings reuses this panel and title geometry, so switching screens does not shift them.
-		GUI.Box(new Rect((float)(Screen.width / 30), (float)(Screen.height / 25) + (float)Screen.height / 5f, (float)Screen.width / 1.5f, (float)(Screen.height - Screen.height / 25 * 2) - (float)Screen.height / 5f), string.Empty);
-		GUI.DrawTexture(new Rect((float)(Screen.width / 17), (float)(Screen.height / 23), (float)Screen.width / 1.65f, (float)Screen.height / 5.5f), this.Title);
-		if (GUI.Button(new Rect((float)(Screen.width / 15), (float)Screen.height - (float)Screen.height / 4.5f, (float)(Screen.height / 7), (float)(Screen.height / 7)), string.Empty, this.SettingsGui))
+		GUI.Box(new Rect(Screen.width / 30, Screen.height / 25 + Screen.height / 5f, Screen.width / 1.5f, Screen.height - Screen.height / 25 * 2 - Screen.height / 5f), string.Empty);
+		GUI.DrawTexture(new Rect(Screen.width / 17, Screen.height / 23, Screen.width / 1.65f, Screen.height / 5.5f), this.Title);
+		if (GUI.Button(new Rect(Screen.width / 15, Screen.height - Screen.height / 4.5f, Screen.height / 7, Screen.height / 7), string.Empty, this.SettingsGui))
 		{
 			this.Location = "Settings";
 			base.audio.PlayOneShot(this.Button);
 		}
 		this.ShopGUI.fontSize = Screen.height / 20;
-		this.ShopGUI.contentOffset = new Vector2((float)(Screen.height / 7) / 4.5f, 0f);
-		if (GUI.Button(new Rect((float)(Screen.width / 6), (float)Screen.height - (float)Screen.height / 4.5f, (float)Screen.height / 2.5f, (float)(Screen.height / 7)), Localization.StoreText, this.ShopGUI))
+		this.ShopGUI.contentOffset = new Vector2(Screen.height / 7 / 4.5f, 0f);
+		if (GUI.Button(new Rect(Screen.width / 6, Screen.height - Screen.height / 4.5f, Screen.height / 2.5f, Screen.height / 7), Localization.StoreText, this.ShopGUI))
 		{
 			this.Location = "Shop";
 			base.audio.PlayOneShot(this.Button);
 		}
 		this.StartGUI.fontSize = Screen.height / 24;
-		this.StartGUI.contentOffset = new Vector2((float)(Screen.height / 7) / 4.5f, 0f);
-		if (GUI.Button(new Rect((float)Screen.width / 2.34f, (float)Screen.height - (float)Screen.height / 4.5f, (float)Screen.height / 2.5f, (float)(Screen.height / 7)), Localization.ConnectText, this.StartGUI))
+		this.StartGUI.contentOffset = new Vector2(Screen.height / 7 / 4.5f, 0f);
+		if (GUI.Button(new Rect(Screen.width / 2.34f, Screen.height - Screen.height / 4.5f, Screen.height / 2.5f, Screen.height / 7), Localization.ConnectText, this.StartGUI))
 		{
 			// LoadLevel takes effect at the end of the frame, so the rest of this OnGUI pass still
 			// runs.
 			Application.LoadLevel("Game1");
 			base.audio.PlayOneShot(this.Button);
 		}
-		this.CaseAllBar((float)(Screen.width / 17), (float)(Screen.height / 25) + (float)Screen.height / 4f, this.Data.NumCaseAll, this.Data.NumMiltiCaseAll, this.Data.NumSpeedCaseAll);
+		this.CaseAllBar(Screen.width / 17, Screen.height / 25 + Screen.height / 4f, this.Data.NumCaseAll, this.Data.NumMiltiCaseAll, this.Data.NumSpeedCaseAll);
 		GUI.skin.box.fontSize = Screen.height / 20;
 		GUI.skin.box.alignment = TextAnchor.MiddleCenter;
-		GUI.Box(new Rect((float)(Screen.width / 2 - Screen.width / 8), (float)(Screen.height / 25) + (float)Screen.height / 3.7f, (float)Screen.width / 3.2f, (float)(Screen.height / 12)), Localization.RecordText + ": " + this.Data.Record.ToString());
+		GUI.Box(new Rect(Screen.width / 2 - Screen.width / 8, Screen.height / 25 + Screen.height / 3.7f, Screen.width / 3.2f, Screen.height / 12), Localization.RecordText + ": " + this.Data.Record.ToString());
 		this.HeartGUI.fontSize = Screen.height / 11;
 		// This is the shared button skin, which the Shop screen resizes again.
 		GUI.skin.button.fontSize = Screen.height / 20;
-		GUI.Button(new Rect((float)(Screen.width / 2 - Screen.height / 8), (float)(Screen.height / 2 - Screen.height / 12), (float)(Screen.height / 3), (float)(Screen.height / 3)), this.Data.Health.ToString(), this.HeartGUI);
+		GUI.Button(new Rect(Screen.width / 2 - Screen.height / 8, Screen.height / 2 - Screen.height / 12, Screen.height / 3, Screen.height / 3), this.Data.Health.ToString(), this.HeartGUI);
 	}
 
 	private void Settings()
 	{
-		GUI.Box(new Rect((float)(Screen.width / 30), (float)(Screen.height / 25) + (float)Screen.height / 5f, (float)Screen.width / 1.5f, (float)(Screen.height - Screen.height / 25 * 2) - (float)Screen.height / 5f), string.Empty);
-		GUI.DrawTexture(new Rect((float)(Screen.width / 17), (float)(Screen.height / 23), (float)Screen.width / 1.65f, (float)Screen.height / 5.5f), this.Title);
-		GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 4), (float)(Screen.height / 25) + (float)Screen.height / 2f, (float)Screen.height / 2.1f, (float)(Screen.height / 10)), "Coming Soon");
+		GUI.Box(new Rect(Screen.width / 30, Screen.height / 25 + Screen.height / 5f, Screen.width / 1.5f, Screen.height - Screen.height / 25 * 2 - Screen.height / 5f), string.Empty);
+		GUI.DrawTexture(new Rect(Screen.width / 17, Screen.height / 23, Screen.width / 1.65f, Screen.height / 5.5f), this.Title);
+		GUI.Label(new Rect(Screen.width / 2 - Screen.width / 4, Screen.height / 25 + Screen.height / 2f, Screen.height / 2.1f, Screen.height / 10), "Coming Soon");
 		// Same spot and style as the main menu's settings button, so the same tap toggles back.
-		if (GUI.Button(new Rect((float)(Screen.width / 15), (float)Screen.height - (float)Screen.height / 4.5f, (float)(Screen.height / 7), (float)(Screen.height / 7)), string.Empty, this.SettingsGui))
+		if (GUI.Button(new Rect(Screen.width / 15, Screen.height - Screen.height / 4.5f, Screen.height / 7, Screen.height / 7), string.Empty, this.SettingsGui))
 		{
 			this.Location = "MainMenu";
 			base.audio.PlayOneShot(this.Button);
@@ -154,18 +150,18 @@ public class MainMenuGUI : MonoBehaviour
 
 	private void Shop()
 	{
-		GUI.Box(new Rect((float)(Screen.width / 2) - (float)Screen.width / 7.6f, (float)(Screen.height / 25) + (float)Screen.height / 4.5f, (float)Screen.width / 3.2f, (float)(Screen.height - Screen.height / 25 * 2) - (float)Screen.height / 4f), string.Empty);
-		GUI.Box(new Rect((float)(Screen.width / 20), (float)(Screen.height / 25) + (float)Screen.height / 4.5f, (float)Screen.width / 3.2f, (float)(Screen.height - Screen.height / 25 * 2) - (float)Screen.height / 4f), string.Empty);
-		GUI.Box(new Rect((float)Screen.width - (float)Screen.width / 3.2f, (float)(Screen.height / 25) + (float)Screen.height / 4.5f, (float)Screen.width / 3.6f, (float)(Screen.height - Screen.height / 25 * 2) - (float)Screen.height / 4f), string.Empty);
-		GUI.DrawTexture(new Rect((float)(Screen.width / 17), (float)(Screen.height / 23), (float)Screen.width / 1.65f, (float)Screen.height / 5.5f), this.Title);
-		if (GUI.Button(new Rect((float)(Screen.width / 15), (float)Screen.height - (float)Screen.height / 4.5f, (float)(Screen.height / 7), (float)(Screen.height / 7)), string.Empty, this.BackGUI))
+		GUI.Box(new Rect(Screen.width / 2 - Screen.width / 7.6f, Screen.height / 25 + Screen.height / 4.5f, Screen.width / 3.2f, Screen.height - Screen.height / 25 * 2 - Screen.height / 4f), string.Empty);
+		GUI.Box(new Rect(Screen.width / 20, Screen.height / 25 + Screen.height / 4.5f, Screen.width / 3.2f, Screen.height - Screen.height / 25 * 2 - Screen.height / 4f), string.Empty);
+		GUI.Box(new Rect(Screen.width - Screen.width / 3.2f, Screen.height / 25 + Screen.height / 4.5f, Screen.width / 3.6f, Screen.height - Screen.height / 25 * 2 - Screen.height / 4f), string.Empty);
+		GUI.DrawTexture(new Rect(Screen.width / 17, Screen.height / 23, Screen.width / 1.65f, Screen.height / 5.5f), this.Title);
+		if (GUI.Button(new Rect(Screen.width / 15, Screen.height - Screen.height / 4.5f, Screen.height / 7, Screen.height / 7), string.Empty, this.BackGUI))
 		{
 			this.Location = "MainMenu";
 			base.audio.PlayOneShot(this.Button);
 		}
 		// Selling one multiplier crate gives 25 plain crates. With none left it only plays the
 		// error sound, so counts never go negative.
-		if (GUI.Button(new Rect((float)Screen.width / 6.1f, (float)Screen.height - (float)Screen.height / 4.5f, (float)(Screen.height / 7), (float)(Screen.height / 7)), string.Empty, this.MultiSellGUI))
+		if (GUI.Button(new Rect(Screen.width / 6.1f, Screen.height - Screen.height / 4.5f, Screen.height / 7, Screen.height / 7), string.Empty, this.MultiSellGUI))
 		{
 			if (this.Data.NumMiltiCaseAll > 0)
 			{
@@ -181,7 +177,7 @@ public class MainMenuGUI : MonoBehaviour
 				base.audio.PlayOneShot(this.ErrorBut);
 			}
 		}
-		if (GUI.Button(new Rect((float)Screen.width / 3.8f, (float)Screen.height - (float)Screen.height / 4.5f, (float)(Screen.height / 7), (float)(Screen.height / 7)), string.Empty, this.SpeedSellGUI))
+		if (GUI.Button(new Rect(Screen.width / 3.8f, Screen.height - Screen.height / 4.5f, Screen.height / 7, Screen.height / 7), string.Empty, this.SpeedSellGUI))
 		{
 			if (this.Data.NumSpeedCaseAll > 0)
 			{
@@ -199,12 +195,12 @@ public class MainMenuGUI : MonoBehaviour
 		// overwrite them later in this pass.
 		GUI.skin.label.fontSize = Screen.height / 15;
 		GUI.skin.label.alignment = TextAnchor.MiddleCenter;
-		GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 8), (float)(Screen.height / 25) + (float)Screen.height / 4.5f, (float)Screen.height / 2.1f, (float)(Screen.height / 10)), Localization.StoreText);
+		GUI.Label(new Rect(Screen.width / 2 - Screen.width / 8, Screen.height / 25 + Screen.height / 4.5f, Screen.height / 2.1f, Screen.height / 10), Localization.StoreText);
 		GUI.skin.button.fontSize = Screen.height / 28;
 		this.HeartGUI.fontSize = Screen.height / 14;
 		this.MultiGUI.fontSize = Screen.height / 10;
 		this.SpeedGUI.fontSize = Screen.height / 14;
-		if (GUI.Button(new Rect((float)(Screen.width / 2 - Screen.width / 22), (float)(Screen.height / 2) - (float)Screen.height / 9f, (float)Screen.height / 4.5f, (float)Screen.height / 4.5f), this.Data.Health.ToString(), this.HeartGUI))
+		if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 22, Screen.height / 2 - Screen.height / 9f, Screen.height / 4.5f, Screen.height / 4.5f), this.Data.Health.ToString(), this.HeartGUI))
 		{
 			// A life costs 500 plain crates. InfoShop below shows the price as the literal "500",
 			// so change both together.
@@ -222,7 +218,7 @@ public class MainMenuGUI : MonoBehaviour
 				base.audio.PlayOneShot(this.ErrorBut);
 			}
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 2 - Screen.width / 8), (float)(Screen.height / 2) + (float)Screen.height / 6.8f, (float)Screen.height / 4.5f, (float)Screen.height / 4.5f), "x" + this.Data.MultiGlobal.ToString(), this.MultiGUI))
+		if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 8, Screen.height / 2 + Screen.height / 6.8f, Screen.height / 4.5f, Screen.height / 4.5f), "x" + this.Data.MultiGlobal.ToString(), this.MultiGUI))
 		{
 			// Raising the multiplier costs 10 × its current value and stops at x100. For example,
 			// x3 to x4 costs 30 multiplier crates, and x1 to x100 costs 49,500 in total.
@@ -239,7 +235,7 @@ public class MainMenuGUI : MonoBehaviour
 				base.audio.PlayOneShot(this.ErrorBut);
 			}
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 2 + Screen.width / 30), (float)(Screen.height / 2) + (float)Screen.height / 6.8f, (float)Screen.height / 4.5f, (float)Screen.height / 4.5f), this.Data.SpeedGlobal.ToString(), this.SpeedGUI))
+		if (GUI.Button(new Rect(Screen.width / 2 + Screen.width / 30, Screen.height / 2 + Screen.height / 6.8f, Screen.height / 4.5f, Screen.height / 4.5f), this.Data.SpeedGlobal.ToString(), this.SpeedGUI))
 		{
 			// Buying speed lowers SpeedGlobal by one, down to a floor of 1. The cost is 100 × (11
 			// − level): 100 at level 10, 900 at level 2.
@@ -256,8 +252,8 @@ public class MainMenuGUI : MonoBehaviour
 				base.audio.PlayOneShot(this.ErrorBut);
 			}
 		}
-		GUI.DrawTexture(new Rect((float)(Screen.width / 15), (float)Screen.height / 1.5f, (float)Screen.width / 3.5f, (float)(Screen.height / 10)), this.Sale);
-		this.CaseAllBar((float)(Screen.width / 17), (float)(Screen.height / 25) + (float)Screen.height / 4.5f, this.Data.NumCaseAll, this.Data.NumMiltiCaseAll, this.Data.NumSpeedCaseAll);
+		GUI.DrawTexture(new Rect(Screen.width / 15, Screen.height / 1.5f, Screen.width / 3.5f, Screen.height / 10), this.Sale);
+		this.CaseAllBar(Screen.width / 17, Screen.height / 25 + Screen.height / 4.5f, this.Data.NumCaseAll, this.Data.NumMiltiCaseAll, this.Data.NumSpeedCaseAll);
 		string speedCost;
 		// This must match the purchase formula above, or the displayed price and the charge will
 		// differ.
@@ -279,9 +275,9 @@ public class MainMenuGUI : MonoBehaviour
 		{
 			multiCost = "Max";
 		}
-		this.InfoShop((float)Screen.width - (float)Screen.width / 3.4f, (float)(Screen.height / 2 - Screen.width / 7), (float)(Screen.height / 10), this.CaseTex, this.HealthTex, "500", (float)Screen.width / 3.6f * 0.95f, Localization.HeartInfoText);
-		this.InfoShop((float)Screen.width - (float)Screen.width / 3.4f, (float)(Screen.height / 2 - Screen.height / 100), (float)(Screen.height / 10), this.MultiCaseTex, this.MultiTex, multiCost, (float)Screen.width / 3.6f * 0.95f, Localization.MultiInfoText);
-		this.InfoShop((float)Screen.width - (float)Screen.width / 3.4f, (float)(Screen.height / 2) + (float)Screen.height / 4.8f, (float)(Screen.height / 10), this.SpeedCaseTex, this.SpeedTex, speedCost, (float)Screen.width / 3.6f * 0.95f, Localization.SpeedInfoText);
+		this.InfoShop(Screen.width - Screen.width / 3.4f, Screen.height / 2 - Screen.width / 7, Screen.height / 10, this.CaseTex, this.HealthTex, "500", Screen.width / 3.6f * 0.95f, Localization.HeartInfoText);
+		this.InfoShop(Screen.width - Screen.width / 3.4f, Screen.height / 2 - Screen.height / 100, Screen.height / 10, this.MultiCaseTex, this.MultiTex, multiCost, Screen.width / 3.6f * 0.95f, Localization.MultiInfoText);
+		this.InfoShop(Screen.width - Screen.width / 3.4f, Screen.height / 2 + Screen.height / 4.8f, Screen.height / 10, this.SpeedCaseTex, this.SpeedTex, speedCost, Screen.width / 3.6f * 0.95f, Localization.SpeedInfoText);
 	}
 
 	/// <summary>
